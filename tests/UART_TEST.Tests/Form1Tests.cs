@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using UART_TEST;
 using Xunit;
 
 namespace UART_TEST.Tests
