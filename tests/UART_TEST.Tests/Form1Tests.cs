@@ -50,11 +50,10 @@ namespace UART_TEST.Tests
             close(device);
         }
 
-        private Form1 Open()
+        private void Open()
         {
             form = new Form1();
             form.Show();
-            return form;
         }
 
         private Control Find(string name)
@@ -93,12 +92,17 @@ namespace UART_TEST.Tests
             return n > 0 ? Latin1.GetString(buf, 0, (int)n) : "";
         }
 
+        private void Write(string frame)
+        {
+            byte[] bytes = Latin1.GetBytes(frame);
+            write(device, bytes, (IntPtr)bytes.Length);
+        }
+
         /// <summary>Writes the device's frame and pumps the UI until the label shows the text.</summary>
         private void Reply(string frame, string label, string text)
         {
             Find(label).Text = "";
-            byte[] bytes = Latin1.GetBytes(frame);
-            write(device, bytes, (IntPtr)bytes.Length);
+            Write(frame);
             WaitFor(() => Find(label).Text == text);
             Assert.Equal(text, Find(label).Text);
         }
@@ -153,8 +157,7 @@ namespace UART_TEST.Tests
             ((Button)Find("button1")).PerformClick();
             Assert.Equal("START", Find("button1").Text);
 
-            byte[] stale = Latin1.GetBytes("GHR12,sta");
-            write(device, stale, (IntPtr)stale.Length);
+            Write("GHR12,sta");
             Start();
             Thread first = (Thread)Field("uart_Thread");
             Reply("GHR12,one\r", "label4", "one");
