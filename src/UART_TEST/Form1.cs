@@ -176,7 +176,7 @@ namespace UART_TEST
 			while(uart_loop == true){
 				try {
 					r_dat = serialPort1.ReadByte();
-				} catch (System.IO.IOException) {
+				} catch (System.Exception) {
 					//受信エラー(COMポート閉じた)
 					uart_loop = false;
 					// continue re-tests the loop condition, which is now false, so the thread
@@ -213,7 +213,8 @@ namespace UART_TEST
 					case 4: /* Command */
 						rcv_cmd += uart_rcv_chg(r_dat);
 						// Two hex-digit characters form the command, e.g. "9" then "8" gives 0x98.
-						r_cmd = Convert.ToInt16(rcv_cmd,16);
+						// Anything else gives -1, which no command uses.
+						try{ r_cmd = Convert.ToInt16(rcv_cmd,16); }catch(System.Exception){ r_cmd = -1; }
 						r_stat = 5;
 						break;
 					case 5: /* Mark1 */
@@ -247,7 +248,7 @@ namespace UART_TEST
 						break;
 					case 7: /* Status */
 						rcv_cmd += uart_rcv_chg(r_dat);
-						rcv_status = Convert.ToInt16(rcv_cmd,16);
+						try{ rcv_status = Convert.ToInt16(rcv_cmd,16); }catch(System.Exception){ rcv_status = -1; }
 						switch(r_cmd){
 							// Commands 0x0 and 0x2 share the URLSet texts.
 							case 0x0 :
@@ -321,7 +322,7 @@ namespace UART_TEST
 						break;
 					case 21: /* Command */
 						rcv_cmd += uart_rcv_chg(r_dat);
-						r_cmd = Convert.ToInt16(rcv_cmd,16);
+						try{ r_cmd = Convert.ToInt16(rcv_cmd,16); }catch(System.Exception){ r_cmd = -1; }
 						switch(r_cmd){
 							case 0x1 :
 								// The ID label is cleared as soon as the command is parsed, so an

@@ -247,6 +247,10 @@ namespace UART_TEST.Tests
             Reply("GHR02;00\r", "label11", "Maker Error");
             Reply("GHR02,00X", "label11", "Maker Error");
             Reply("GHR55,00\r", "label11", "Command Code Error");
+            // A command or status that is not hex must not stop the reader.
+            Reply("GHRZ2,00\r", "label11", "Command Code Error");
+            Reply("GHR02,0Z\r", "label11", "URLSet Error0Z");
+            Reply("GHIZ1,00\r", "label11", "Command Code Error");
         }
 
         [Fact]
