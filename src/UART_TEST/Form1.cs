@@ -414,8 +414,9 @@ namespace UART_TEST
 			snd_uart_msg += textBox1.Text;
 			snd_uart_msg += "\r";
 			byte[] msg = System.Text.Encoding.ASCII.GetBytes(snd_uart_msg);
-			// This handler does not open the port itself, so a session must already be running.
-			serialPort1.Write(msg, 0, msg.Length);
+			// This handler does not open the port itself, so a session must already be running;
+			// without one the port's error is shown.
+			try{ serialPort1.Write(msg, 0, msg.Length); }catch(System.Exception err){ MessageBox.Show(err.Message); }
 		}
 
         private void SetEnc_Click(object sender, EventArgs e)
@@ -427,7 +428,7 @@ namespace UART_TEST
 				snd_uart_msg += textBox1.Text;
 				snd_uart_msg += "\r";
 				byte[] msg = System.Text.Encoding.ASCII.GetBytes(snd_uart_msg);
-				serialPort1.Write(msg, 0, msg.Length);
+				try{ serialPort1.Write(msg, 0, msg.Length); }catch(System.Exception err){ MessageBox.Show(err.Message); }
 			}
 		}
 
@@ -440,7 +441,7 @@ namespace UART_TEST
 				snd_uart_msg += textBox1.Text;
 				snd_uart_msg += "\r";
 				byte[] msg = System.Text.Encoding.ASCII.GetBytes(snd_uart_msg);
-				serialPort1.Write(msg, 0, msg.Length);
+				try{ serialPort1.Write(msg, 0, msg.Length); }catch(System.Exception err){ MessageBox.Show(err.Message); }
 			}
 		}
 
@@ -452,7 +453,7 @@ namespace UART_TEST
 				snd_uart_msg += textBox1.Text;
 				snd_uart_msg += "\r";
 				byte[] msg = System.Text.Encoding.ASCII.GetBytes(snd_uart_msg);
-				serialPort1.Write(msg, 0, msg.Length);
+				try{ serialPort1.Write(msg, 0, msg.Length); }catch(System.Exception err){ MessageBox.Show(err.Message); }
 			}
 		}
 
@@ -521,7 +522,7 @@ namespace UART_TEST
 			snd_uart_msg += "11,";
 			snd_uart_msg += "\r";
 			byte[] msg = System.Text.Encoding.ASCII.GetBytes(snd_uart_msg);
-			serialPort1.Write(msg, 0, msg.Length);
+			try{ serialPort1.Write(msg, 0, msg.Length); }catch(System.Exception err){ MessageBox.Show(err.Message); }
 		}
 
         private void GetMode_Click(object sender, EventArgs e)
@@ -530,7 +531,7 @@ namespace UART_TEST
 			snd_uart_msg += "89";
 			snd_uart_msg += "\r";
 			byte[] msg = System.Text.Encoding.ASCII.GetBytes(snd_uart_msg);
-			serialPort1.Write(msg, 0, msg.Length);
+			try{ serialPort1.Write(msg, 0, msg.Length); }catch(System.Exception err){ MessageBox.Show(err.Message); }
 		}
 
         private void GetEnc_Click(object sender, EventArgs e)
@@ -539,7 +540,7 @@ namespace UART_TEST
 			snd_uart_msg += "88,";
 			snd_uart_msg += "\r";
 			byte[] msg = System.Text.Encoding.ASCII.GetBytes(snd_uart_msg);
-			serialPort1.Write(msg, 0, msg.Length);
+			try{ serialPort1.Write(msg, 0, msg.Length); }catch(System.Exception err){ MessageBox.Show(err.Message); }
 		}
 
         private void GetPassWord_Click(object sender, EventArgs e)
@@ -548,7 +549,7 @@ namespace UART_TEST
 			snd_uart_msg += "87";
 			snd_uart_msg += "\r";
 			byte[] msg = System.Text.Encoding.ASCII.GetBytes(snd_uart_msg);
-			serialPort1.Write(msg, 0, msg.Length);
+			try{ serialPort1.Write(msg, 0, msg.Length); }catch(System.Exception err){ MessageBox.Show(err.Message); }
 		}
 
         private void GetVersion_Click(object sender, EventArgs e)
@@ -557,7 +558,7 @@ namespace UART_TEST
 			snd_uart_msg += "86";
 			snd_uart_msg += "\r";
 			byte[] msg = System.Text.Encoding.ASCII.GetBytes(snd_uart_msg);
-			serialPort1.Write(msg, 0, msg.Length);
+			try{ serialPort1.Write(msg, 0, msg.Length); }catch(System.Exception err){ MessageBox.Show(err.Message); }
 		}
 
         private void Form1_Load(object sender, EventArgs e)

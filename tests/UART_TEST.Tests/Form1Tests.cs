@@ -213,7 +213,6 @@ namespace UART_TEST.Tests
         public void HiddenCommandsWriteTheirFramesAndShowTheAnswers()
         {
             Open();
-            Start();
             string[][] cases =
             {
                 new[] { "SetID_Click", "ab12", "GHC01,ab12\r" },
@@ -229,6 +228,30 @@ namespace UART_TEST.Tests
                 new[] { "GetPassWord_Click", "", "GHC87\r" },
                 new[] { "GetVersion_Click", "", "GHC86\r" },
             };
+            // With no session, each frame is not written and the port's error is shown instead.
+            // Mono shows a message box as a form nested in MessageBox; each one is closed when idle.
+            // DoEvents first takes the quit that an earlier test's Application.Exit left pending,
+            // which would otherwise end the first box's loop before it shows.
+            int boxes = 0;
+            EventHandler close = (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().DeclaringType == typeof(MessageBox)).ToArray())
+                {
+                    boxes++;
+                    box.Close();
+                }
+            };
+            Application.DoEvents();
+            Application.Idle += close;
+            foreach (string[] c in cases)
+            {
+                Find("textBox1").Text = c[1];
+                Handler(c[0]);
+            }
+            Application.Idle -= close;
+            Assert.Equal(cases.Count(c => c[2] != ""), boxes);
+
+            Start();
             foreach (string[] c in cases)
             {
                 Find("textBox1").Text = c[1];
