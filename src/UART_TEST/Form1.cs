@@ -132,10 +132,10 @@ namespace UART_TEST
 			  	serialPort1.Open();
             // 例外を処理する
 			} catch (System.IO.IOException er) {
-		  		// An IOException from Open ends the whole application. Other exceptions from Open
-		  		// reach the caller.
+		  		// An IOException from Open is shown and no session starts. Other exceptions from
+		  		// Open reach the caller.
 		  		string er1 = er.Message;
-				Application.Exit();
+				MessageBox.Show(er1);
 				return;
 			}
 
@@ -221,7 +221,7 @@ namespace UART_TEST
 						if (r_dat == 0x2c){
 							switch(r_cmd){
 							 case 0x87:
-								// Only this command resets the 0xff counter used in state 10.
+								// Each data reply counts its 0xff bytes for state 10 from zero.
 								r_pass_count = 0;
 								r_stat = 10;//read data
 								break;
@@ -231,6 +231,7 @@ namespace UART_TEST
 							 case 0x86 :
 							 case 0x88 :
 							 case 0x89 :
+								r_pass_count = 0;
 								r_stat = 10;//read data
 								break;
 							 default :
