@@ -52,11 +52,7 @@ namespace UART_TEST
         /// </summary>
         private static unsafe string uart_rcv_chg(int rcv_dat)
         {
-			void* ptr_dat = &rcv_dat;
-			char* ptr_str = (char*)ptr_dat;
-			string rcv_str;
-			rcv_str = new string(ptr_str);
-            return rcv_str;
+            return new string((char*)&rcv_dat);
 		}
 
         /// <summary>
