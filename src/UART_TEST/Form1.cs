@@ -130,8 +130,7 @@ namespace UART_TEST
 			} catch (System.IO.IOException er) {
 		  		// An IOException from Open is shown and no session starts. Other exceptions from
 		  		// Open reach the caller.
-		  		string er1 = er.Message;
-				MessageBox.Show(er1);
+				MessageBox.Show(er.Message);
 				return;
 			}
 
