@@ -216,16 +216,13 @@ namespace UART_TEST
 						if (r_dat == 0x2c){
 							switch(r_cmd){
 							 case 0x87:
-								// Each data reply counts its 0xff bytes for state 10 from zero.
-								r_pass_count = 0;
-								r_stat = 10;//read data
-								break;
 							 case 0x10 :
 							 case 0x11 :
 							 case 0x12 :
 							 case 0x86 :
 							 case 0x88 :
 							 case 0x89 :
+								// Each data reply counts its 0xff bytes for state 10 from zero.
 								r_pass_count = 0;
 								r_stat = 10;//read data
 								break;
